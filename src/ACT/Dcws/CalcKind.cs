@@ -1,0 +1,10 @@
+namespace Act.Dcws
+{
+    /// <summary>
+    /// 計算種別。
+    /// </summary>
+    public enum CalcKind
+    {
+        RouteNurbs
+    }
+}

@@ -1,0 +1,10 @@
+namespace Act.Dcws
+{
+    /// <summary>
+    /// 輸送モード。
+    /// </summary>
+    public enum Transport
+    {
+        Car
+    }
+}
