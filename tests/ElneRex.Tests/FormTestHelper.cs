@@ -1,0 +1,89 @@
+using System;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ElneRex.Tests
+{
+    /// <summary>
+    /// フォームをプログラムと同じ形で動かすためのテスト用ヘルパーです。
+    /// </summary>
+    static class FormTestHelper
+    {
+        /// <summary>
+        /// 全テストで共有するUIスレッドの同期コンテキスト。MonoのWindowsFormsSynchronizationContextは
+        /// 最初に作ったスレッドにしか配送しないため、UIスレッドは1本だけにする。
+        /// </summary>
+        static readonly Lazy<SynchronizationContext> UiContext = new Lazy<SynchronizationContext>(() =>
+        {
+            SynchronizationContext context = null;
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                context = new WindowsFormsSynchronizationContext();
+                SynchronizationContext.SetSynchronizationContext(context);
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            return context;
+        });
+
+        /// <summary>
+        /// Application.Run のメッセージループが動くUIスレッドで action を実行し、
+        /// その例外をテストのスレッドで送出します。
+        /// </summary>
+        public static void RunOnUiThread(Action action)
+        {
+            ExceptionDispatchInfo error = null;
+            UiContext.Value.Send(state =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    error = ExceptionDispatchInfo.Capture(ex);
+                }
+            }, null);
+            if (error != null)
+            {
+                error.Throw();
+            }
+        }
+
+        /// <summary>
+        /// フォームの名前付きコントロールを返します。
+        /// </summary>
+        public static T Get<T>(Form form, string name) where T : Control
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(form);
+        }
+
+        /// <summary>
+        /// 利用者と同じように各欄を埋めて計算ボタンを押し、計算結果欄の文字列を返します。
+        /// </summary>
+        public static string Calc(MainForm form, string userID, string password, string adminUrl,
+            string inputFilePath, string outputFilePath, bool optimize = false)
+        {
+            Get<TextBox>(form, "textBoxUserId").Text = userID;
+            Get<TextBox>(form, "textBoxPassword").Text = password;
+            Get<TextBox>(form, "textBoxAdminServerUrl").Text = adminUrl;
+            Get<TextBox>(form, "textBoxInputFilePath").Text = inputFilePath;
+            Get<TextBox>(form, "textBoxOutputFilePath").Text = outputFilePath;
+            Get<RadioButton>(form, optimize ? "radioButtonCalcOptRoute" : "radioButtonCalcRoute")
+                .Checked = true;
+            Get<Button>(form, "buttonCalc").PerformClick();
+            return Get<TextBox>(form, "textBoxResults").Text;
+        }
+    }
+}
