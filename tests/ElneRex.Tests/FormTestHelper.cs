@@ -70,9 +70,9 @@ namespace ElneRex.Tests
         }
 
         /// <summary>
-        /// 利用者と同じように各欄を埋めて計算ボタンを押し、計算結果欄の文字列を返します。
+        /// 利用者と同じように各欄を埋めます。
         /// </summary>
-        public static string Calc(MainForm form, string userID, string password, string adminUrl,
+        public static void Fill(MainForm form, string userID, string password, string adminUrl,
             string inputFilePath, string outputFilePath, bool optimize = false)
         {
             Get<TextBox>(form, "textBoxUserId").Text = userID;
@@ -82,6 +82,15 @@ namespace ElneRex.Tests
             Get<TextBox>(form, "textBoxOutputFilePath").Text = outputFilePath;
             Get<RadioButton>(form, optimize ? "radioButtonCalcOptRoute" : "radioButtonCalcRoute")
                 .Checked = true;
+        }
+
+        /// <summary>
+        /// 各欄を埋めて計算ボタンを押し、計算結果欄の文字列を返します。
+        /// </summary>
+        public static string Calc(MainForm form, string userID, string password, string adminUrl,
+            string inputFilePath, string outputFilePath, bool optimize = false)
+        {
+            Fill(form, userID, password, adminUrl, inputFilePath, outputFilePath, optimize);
             Get<Button>(form, "buttonCalc").PerformClick();
             return Get<TextBox>(form, "textBoxResults").Text;
         }
