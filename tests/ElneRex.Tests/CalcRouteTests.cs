@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ElneRex.Tests
 {
-    public class CalcRouteTests : IClassFixture<StubFixture>
+    public class CalcRouteTests : IClassFixture<StubFixture>, IDisposable
     {
         const string AdminUrl = "http://localhost/dcadmin/admin.asmx";
 
@@ -30,6 +30,11 @@ namespace ElneRex.Tests
         {
             stub_ = stub;
             Directory.CreateDirectory(dir_);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir_, true);
         }
 
         string WriteInput(string[] lines)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -15,35 +16,39 @@ namespace ElneRex.Tests
     static class FormTestHelper
     {
         /// <summary>
-        /// 全テストで共有するUIスレッドの同期コンテキスト。MonoのWindowsFormsSynchronizationContextは
-        /// 最初に作ったスレッドにしか配送しないため、UIスレッドは1本だけにする。
+        /// UIスレッドで実行する処理の待ち行列。
         /// </summary>
-        static readonly Lazy<SynchronizationContext> UiContext = new Lazy<SynchronizationContext>(() =>
+        static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+        /// <summary>
+        /// 全テストで共有するUIスレッドを起こす。MonoのWindowsFormsSynchronizationContextは最初に
+        /// 作ったスレッドにしか配送しないため、UIスレッドは1本だけにする。メッセージループは各テストの
+        /// ShowDialog、Application.Run と DoEvents が回す。
+        /// </summary>
+        static FormTestHelper()
         {
-            SynchronizationContext context = null;
-            var ready = new ManualResetEvent(false);
             var thread = new Thread(() =>
             {
-                context = new WindowsFormsSynchronizationContext();
-                SynchronizationContext.SetSynchronizationContext(context);
-                ready.Set();
-                Application.Run();
+                SynchronizationContext.SetSynchronizationContext(
+                    new WindowsFormsSynchronizationContext());
+                foreach (var work in Work.GetConsumingEnumerable())
+                {
+                    work();
+                }
             });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            ready.WaitOne();
-            return context;
-        });
+        }
 
         /// <summary>
-        /// Application.Run のメッセージループが動くUIスレッドで action を実行し、
-        /// その例外をテストのスレッドで送出します。
+        /// UIスレッドで action を実行し、その例外をテストのスレッドで送出します。
         /// </summary>
         public static void RunOnUiThread(Action action)
         {
             ExceptionDispatchInfo error = null;
-            UiContext.Value.Send(state =>
+            var done = new ManualResetEvent(false);
+            Work.Add(() =>
             {
                 try
                 {
@@ -53,7 +58,9 @@ namespace ElneRex.Tests
                 {
                     error = ExceptionDispatchInfo.Capture(ex);
                 }
-            }, null);
+                done.Set();
+            });
+            done.WaitOne();
             if (error != null)
             {
                 error.Throw();

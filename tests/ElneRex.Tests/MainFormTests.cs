@@ -24,6 +24,7 @@ namespace ElneRex.Tests
 
         public void Dispose()
         {
+            Directory.Delete(dir_, true);
             File.Delete(UserSettings.SettingFilePath);
         }
 
