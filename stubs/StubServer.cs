@@ -16,7 +16,7 @@ namespace DcwsStub
     /// <summary>
     /// 管理サービスと計算サービスをHTTPで公開するクラスです。
     /// </summary>
-    public class StubServer : IDisposable
+    public class StubServer
     {
         /// <summary>
         /// 待ち受けるURL。ElneRexはURLのポートを落とすため80番です。
@@ -69,11 +69,6 @@ namespace DcwsStub
         public void Stop()
         {
             listener_.Close();
-        }
-
-        public void Dispose()
-        {
-            Stop();
         }
 
         void Listen(HttpListener listener)
