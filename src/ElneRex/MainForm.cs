@@ -602,8 +602,10 @@ namespace ElneRex
             }
 
             // The result is truncated to whole seconds. Example: CalcInterval 60 and 12.7 s
-            // elapsed gives 12, so the label shows 48.
-            var lastDCTime = (int)(DateTime.Now - user_.LastDCTime).TotalSeconds;
+            // elapsed gives 12, so the label shows 48. It is capped at int.MaxValue before the
+            // cast, so a run that stopped before the calculation (LastDCTime still
+            // DateTime.MinValue) releases the button at once on every platform.
+            var lastDCTime = (int)Math.Min((DateTime.Now - user_.LastDCTime).TotalSeconds, int.MaxValue);
 
             // 全体のウェイティングタイム - 最後に計算してからの経過時間
             // を表示する

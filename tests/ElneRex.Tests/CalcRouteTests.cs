@@ -139,6 +139,21 @@ namespace ElneRex.Tests
                         form.Show();
                         results = FormTestHelper.Calc(form, "sample", password, AdminUrl, input,
                             Path.Combine(dir_, "out.csv"));
+
+                        // 計算サービスまで届かなかった実行には待ち時間がなく、ボタンはすぐに戻る
+                        if (!badLon)
+                        {
+                            var button = FormTestHelper.Get<Button>(form, "buttonCalc");
+                            var until = DateTime.Now.AddSeconds(3);
+                            while (!button.Enabled && DateTime.Now < until)
+                            {
+                                Application.DoEvents();
+                                Thread.Sleep(50);
+                            }
+                            Assert.True(button.Enabled);
+                            Assert.Equal(string.Empty,
+                                FormTestHelper.Get<Label>(form, "labelCountDown").Text);
+                        }
                     }
                 });
             }
