@@ -8,14 +8,14 @@ namespace DcwsStub
     static class Program
     {
         /// <summary>
-        /// users.xml を読み込み、localhost の80番ポートで両サービスを公開します。
+        /// users.xml を読み込み、localhost の引数のポート (既定は80番) で両サービスを公開します。
         /// </summary>
-        static void Main()
+        static void Main(string[] args)
         {
             var settingsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "users.xml");
-            var server = new StubServer(settingsPath);
+            var server = new StubServer(settingsPath, args.Length > 0 ? int.Parse(args[0]) : 80);
             server.Start();
-            Console.WriteLine("距離計算Webサービスのスタンドイン: " + StubServer.Prefix +
+            Console.WriteLine("距離計算Webサービスのスタンドイン: " + server.Prefix +
                 " (終了は Ctrl+C)");
             Thread.Sleep(Timeout.Infinite);
         }

@@ -1,6 +1,6 @@
 // 距離計算Webサービス (管理サービスと計算サービス) のスタンドインです。
 // 本物のサービスは利用できないため、ElneRexのプロキシが送るSOAP 1.1 document/literal の要求を
-// localhost の80番ポートで受け、要求の内容から応答を計算します。
+// localhost の指定のポート (既定は80番) で受け、要求の内容から応答を計算します。
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,9 +19,9 @@ namespace DcwsStub
     public class StubServer
     {
         /// <summary>
-        /// 待ち受けるURL。ElneRexはURLのポートを落とすため80番です。
+        /// 待ち受けるURL
         /// </summary>
-        public static readonly string Prefix = "http://localhost:80/";
+        public string Prefix { get; private set; }
 
         /// <summary>
         /// 管理サービスが返す計算サービスのパス
@@ -44,11 +44,13 @@ namespace DcwsStub
         private HttpListener listener_;
 
         /// <summary>
-        /// ユーザーと計算用道路データの設定ファイルを指定して、インスタンスを初期化します。
+        /// ユーザーと計算用道路データの設定ファイルと待ち受けるポートを指定して、
+        /// インスタンスを初期化します。
         /// </summary>
-        public StubServer(string settingsPath)
+        public StubServer(string settingsPath, int port = 80)
         {
             settings_ = XElement.Load(settingsPath);
+            Prefix = "http://localhost:" + port + "/";
         }
 
         /// <summary>
@@ -144,7 +146,7 @@ namespace DcwsStub
                             new XElement(ns + "UUID", Value(env, "UUID")),
                             new XElement(ns + "Host", url.Host),
                             new XElement(ns + "Port", url.Port),
-                            new XElement(ns + "WSURL", "http://" + url.Host + CalcServicePath)));
+                            new XElement(ns + "WSURL", "http://" + url.Authority + CalcServicePath)));
                     }
                     break;
                 case "CalcRoute":

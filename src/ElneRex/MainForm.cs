@@ -136,8 +136,8 @@ namespace ElneRex
                 user_.UpdateLastDCTime();
 
                 // Totals are read from the last stop because the service fills each Loc's Time and
-                // Dist as running totals from the start. Last() throws on an empty list; the bare
-                // catch below then swallows it and only the lines gathered so far are shown.
+                // Dist as running totals from the start. Last() throws on an empty list; the catch
+                // below then shows the lines gathered so far and the reason.
                 // Example: Dist 12345 gives 12.345 km.
                 int totalTime = locs.Last().Time;
                 double totalDist = locs.Last().Dist / 1000.0;
@@ -163,8 +163,10 @@ namespace ElneRex
                 msg.AppendLine("通信エラーが発生しました。");
                 msg.AppendLine(ex.Message);
             }
-            catch
+            catch (Exception ex)
             {
+                msg.AppendLine("エラーが発生しました。");
+                msg.AppendLine(ex.Message);
             }
 
             return msg.ToString();

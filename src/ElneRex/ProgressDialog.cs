@@ -41,13 +41,14 @@ namespace ElneRex
                 // This must be captured on the UI thread before the task starts, so that the
                 // continuation that closes the dialog runs on the UI thread.
                 var scheduler = TaskScheduler.FromCurrentSynchronizationContext();
-                Task.Factory.StartNew(() =>
+                var task = Task.Factory.StartNew(() =>
                 {
                     // Set inside the task, so a close attempt in the short gap before the task
                     // starts is not blocked.
                     dialog.isRunning_ = true;
                     action();
-                }).ContinueWith((notUse) =>
+                });
+                task.ContinueWith((notUse) =>
                 {
                     // Cleared before Close so that FormClosing lets this programmatic close
                     // through.
@@ -55,6 +56,9 @@ namespace ElneRex
                     dialog.Close();
                 }, scheduler);
                 dialog.ShowDialog();
+                // An exception from the action is thrown again here, so the caller does not go on
+                // without its results.
+                task.GetAwaiter().GetResult();
             }
         }
 

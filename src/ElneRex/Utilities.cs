@@ -19,7 +19,7 @@ namespace ElneRex
             // ArgumentNullException for null.
             Uri originalUrl = new Uri( url );
             string protocol = ( sslMode ) ? "https" : "http";
-            return string.Format( "{0}://{1}{2}", protocol, originalUrl.Host, originalUrl.AbsolutePath );
+            return string.Format( "{0}://{1}{2}", protocol, originalUrl.Authority, originalUrl.AbsolutePath );
         }
 
         /// <summary>

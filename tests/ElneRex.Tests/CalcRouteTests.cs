@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using DcwsStub;
 using Xunit;
 
 namespace ElneRex.Tests
@@ -90,20 +91,35 @@ namespace ElneRex.Tests
         }
 
         [Fact]
-        public void CalcOptRouteKeepsTheFirstStopAndShortensTheRoute()
+        public void CalcOptRouteKeepsTheFirstStopAndShortensTheRouteOnTheUrlsPort()
         {
             var output = Path.Combine(dir_, "opt.csv");
             string results = null;
-            FormTestHelper.RunOnUiThread(() =>
+            // 80番のスタンドインを止め、8080番だけで受ける
+            stub_.Server.Stop();
+            var server = new StubServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "users.xml"), 8080);
+            server.Start();
+            try
             {
-                using (var form = new MainForm())
+                FormTestHelper.RunOnUiThread(() =>
                 {
-                    form.Show();
-                    results = FormTestHelper.Calc(form, "sample", "sample123", AdminUrl,
-                        WriteInput(Stops), output, true);
-                }
-            });
+                    using (var form = new MainForm())
+                    {
+                        form.Show();
+                        results = FormTestHelper.Calc(form, "sample", "sample123",
+                            "http://localhost:8080/dcadmin/admin.asmx", WriteInput(Stops), output, true);
+                    }
+                });
+            }
+            finally
+            {
+                server.Stop();
+                stub_.Server.Start();
+            }
 
+            Assert.Contains("距離計算サーバー: http://localhost:8080/dcws/dcservice.asmx(localhost:8080)",
+                results);
             Assert.Contains("成功 所要時間 = 32分 距離 = 19.135km", results);
             var rows = File.ReadAllLines(output, ShiftJis);
             Assert.Equal(new[] { "東京駅", "品川駅", "渋谷駅", "新宿駅", "池袋駅" },
@@ -116,6 +132,7 @@ namespace ElneRex.Tests
         [InlineData("sample123", 11, false, true, "計算可能な最大地点数は10ヶ所です。")]
         [InlineData("sample123", 5, true, true, "失敗 {0}経度または緯度の値が正しくありません。")]
         [InlineData("sample123", 5, false, false, "通信エラーが発生しました。")]
+        [InlineData("sample123", 0, false, true, "エラーが発生しました。")]
         public void FailuresShowTheirMessages(string password, int stopCount, bool badLon,
             bool stubRunning, string expected)
         {
@@ -141,7 +158,7 @@ namespace ElneRex.Tests
                             Path.Combine(dir_, "out.csv"));
 
                         // 計算サービスまで届かなかった実行には待ち時間がなく、ボタンはすぐに戻る
-                        if (!badLon)
+                        if (!badLon && stopCount > 0)
                         {
                             var button = FormTestHelper.Get<Button>(form, "buttonCalc");
                             var until = DateTime.Now.AddSeconds(3);
@@ -166,6 +183,13 @@ namespace ElneRex.Tests
             }
 
             Assert.Contains(string.Format(expected, Environment.NewLine), results);
+        }
+
+        [Fact]
+        public void ProgressDialogThrowsTheActionsException()
+        {
+            FormTestHelper.RunOnUiThread(() => Assert.Throws<IOException>(
+                () => ProgressDialog.Run(() => { throw new IOException(); }, "計算中")));
         }
     }
 }
