@@ -39,5 +39,15 @@ namespace ElneRex.Tests
                 Assert.Equal(tokens, reader.ReadRecord().GetAllTokens());
             }
         }
+
+        [Fact]
+        public void NullFieldsAreWrittenAsEmpty()
+        {
+            var record = new CsvRecord(Delimiter.Comma, QuotationMark.Double, new[] { "a", "b" });
+            record.Insert(0, null);
+            record[2] = null;
+
+            Assert.Equal("\"\",\"a\",\"\"", record.ToString());
+        }
     }
 }

@@ -111,7 +111,7 @@ namespace ACT.Utilities.CsvIO
             {
                 if ((index >= 0) && (index < this.Count))
                 {
-                    this.tokens_[index] = value;
+                    this.tokens_[index] = value ?? string.Empty;
                 }
             }
         }
@@ -166,7 +166,7 @@ namespace ACT.Utilities.CsvIO
                 throw new ArgumentOutOfRangeException("index");
             }
 
-            this.tokens_.Insert(index, value);
+            this.tokens_.Insert(index, value ?? string.Empty);
         }
 
         /// <summary>
